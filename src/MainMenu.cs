@@ -61,6 +61,7 @@ public class MainMenu : BaseUI {
 			}
 			ShowBanner();
 		});
+		wheel = transform.FindChild("wheel");
 		Transform t = transform.FindChild("free");
 		if(t!=null) {
 			Destroy(t.gameObject);

@@ -1,0 +1,5 @@
+/// One entry of the ranking.
+public class RankObj {
+	public string name;
+	public int score;
+}
