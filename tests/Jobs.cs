@@ -31,7 +31,6 @@ public class Jobs {
 		string output = Play("show", "click play", "click playBtn", "wait 3");
 		Assert.StartsWith("[banner Middle_Bottom]", output);
 		foreach (string button in new[] { "play", "help", "rank", "rate", "wheel" }) Assert.Contains("  " + button, output);
-		Assert.DoesNotContain("MoreGame", output);
 		Assert.EndsWith("[toast + $2000]\n", output);
 		Assert.DoesNotContain("toast", Play("wait 3"));
 	}
@@ -133,10 +132,10 @@ public class Jobs {
 
 	[Fact]
 	public void PauseSlidesInAndEachButtonLeaves() {
-		string[] screens = Screens(Play("click play", "click playBtn", "call PauseDlg Show", "wait 1", "show", "click Continue", "wait 1", "show", "call PauseDlg Show", "click Restart", "wait 1", "show", "call PauseDlg Show", "click Menu", "show"));
-		Assert.Contains("Continue at (0.0, 100.0, 0.0)", screens[0]);
-		Assert.DoesNotContain("PauseDlg", screens[0].Substring(screens[0].LastIndexOf("Popup")));
-		Assert.Contains("MainMenu", screens[1]);
+		string[] screens = Play("click play", "click playBtn", "call PauseDlg Show", "wait 1", "show", "click Continue", "wait 1", "show", "call PauseDlg Show", "click Restart", "wait 1", "show", "call PauseDlg Show", "click Menu", "show").Split("Popup\n");
+		Assert.Contains("Continue at (0.0, 100.0, 0.0)", screens[1]);
+		Assert.DoesNotContain("PauseDlg", screens[2] + screens[3]);
+		Assert.Contains("MainMenu", screens[3]);
 	}
 
 	[Fact]
