@@ -52,7 +52,8 @@ public static class Host {
 			Engine.Focus(true);
 			break;
 		case "score":
-			GameUI.instance.score = int.Parse(arg);
+			if (GameUI.instance) GameUI.instance.score = int.Parse(arg);
+			else Console.WriteLine("no race");
 			return;
 		case "call":
 			target.SendMessage(rest);
