@@ -83,7 +83,7 @@ public class OverDlg : PauseDlg
 		}
 	}
 	public bool isShow(){
-		return !(base.gameObject && base.gameObject.active);
+		return base.gameObject && base.gameObject.active;
 	}
 	#endregion
 	

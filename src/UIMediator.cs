@@ -29,7 +29,7 @@ public class UIMediator : Mediator
 		rank = trans.FindChild("RankDlg").GetComponent<RankDlg>();
 		selectCar = trans.FindChild("SelectCarDlg").GetComponent<SelectCarDlg>();
 		
-		trans = anchor.FindChild("/Popup/Camera/Anchor/Panel");
+		trans = GameObject.Find("/Popup/Camera/Anchor/Panel").transform;
 		loading = trans.FindChild("Loading").GetComponent<Loading>();
 		quitDlg = trans.FindChild("QuitDlg").GetComponent<QuitDlg>();
 		notEnoughGoldDlg = trans.FindChild("NotEnoughGoldDlg").GetComponent<NotEnoughGoldDlg>();

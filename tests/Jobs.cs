@@ -151,6 +151,10 @@ public class Jobs {
 
 	[Fact]
 	public void GameOverSavesTheScoreUnderTheTypedName() {
+		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+		Console.SetIn(new StringReader("click play\nclick playBtn\ncall OverDlg Show\nwait 1"));
+		Host.Main();
+		Assert.True(((OverDlg)UnityEngine.Object.FindObjectOfType(typeof(OverDlg))).isShow());
 		string output = Play("click play", "click playBtn", "score 99", "call OverDlg Show", "wait 1", "show", "click Submit", "wait 1", "show", "click Yes", "wait 1",
 			"click Submit", "click No", "wait 1", "show", "click Restart", "score 1234", "call OverDlg Show", "wait 1", "show",
 			"click Submit", "type name Bob", "click Yes", "click Menu", "wait 1", "click rank", "show");
