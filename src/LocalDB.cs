@@ -72,11 +72,10 @@ public sealed class LocalDB {
 	public static List<RankObj> rankList {
 		get {
 			if (_rankList == null) {
-				String innfo = PlayerPrefs.GetString(RANK_LIST,null);
+				String info = PlayerPrefs.GetString(RANK_LIST,null);
 				_rankList = new List<RankObj>();
-				if (innfo != null && innfo != String.Empty) {
-					List<JsonData> jd =  JsonMapper.ToObject<List<JsonData>>(innfo);
-					foreach (JsonData each in jd) {
+				if (info != null && info != String.Empty) {
+					foreach (JsonData each in JsonMapper.ToObject<List<JsonData>>(info)) {
 						RankObj row = new RankObj();
 						row.name = (string)each["name"];
 						row.score = (int)each["score"];
