@@ -119,10 +119,10 @@ public class SelectCarDlg : BaseUI
 			value = cars.idx;
 			price.text = "$"+Global.CAR_PRICE[value];
 			int i = 0;
-			foreach(GameObject trans in lifes)
+			foreach(GameObject life in lifes)
 			{
 				// Only the lifes entry at the selected index stays active.
-				trans.SetActiveRecursively((i++)==value);
+				life.SetActiveRecursively((i++)==value);
 			}
 			
 			bool locked = isLocked(value);
